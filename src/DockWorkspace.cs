@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WinFormsUI;
+using WeifenLuo.WinFormsUI.Docking;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
 
