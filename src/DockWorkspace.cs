@@ -57,7 +57,7 @@ namespace SOLLATRA.CompositeUI.WinForms.Workspaces
                 // Docks the content into this panel, which both shows and activates it.
                 smartPart.Show(this);
             }
-            finally
+            catch
             {
                 Console.WriteLine("Error!");
             }
@@ -65,7 +65,8 @@ namespace SOLLATRA.CompositeUI.WinForms.Workspaces
 
         public void OnApplySmartPartInfo(DockContent smartPart, DockSmartPartInfo smartPartInfo)
         {
-            
+            smartPart.Text = smartPartInfo.Title;
+            smartPart.ToolTipText = smartPartInfo.Description;
         }
 
         /// <summary>
@@ -88,21 +89,23 @@ namespace SOLLATRA.CompositeUI.WinForms.Workspaces
         }
 
         /// <summary>
-        /// Copy the field before testing it if handlers can be removed on another thread.
+        /// Copies the field before testing it, as handlers can be removed on another thread.
         /// </summary>
         public void RaiseSmartPartActivated(WorkspaceEventArgs e)
         {
-            if (smartPartActivated != null)
+            EventHandler<WorkspaceEventArgs> handler = smartPartActivated;
+            if (handler != null)
             {
-                smartPartActivated(this, e);
+                handler(this, e);
             }
         }
 
         public void RaiseSmartPartClosing(WorkspaceCancelEventArgs e)
         {
-            if (smartPartClosing != null)
+            EventHandler<WorkspaceCancelEventArgs> handler = smartPartClosing;
+            if (handler != null)
             {
-                smartPartClosing(this, e);
+                handler(this, e);
             }
         }
 
