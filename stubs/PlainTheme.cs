@@ -9,10 +9,12 @@ namespace Stubs
     {
         public PlainTheme()
         {
-            DockPanelExtender source = new DockPanel().Theme.Extender;
-            foreach (PropertyInfo property in typeof(DockPanelExtender).GetProperties())
+            using (DockPanel panel = new DockPanel())
             {
-                property.SetValue(this.Extender, property.GetValue(source, null), null);
+                foreach (PropertyInfo property in typeof(DockPanelExtender).GetProperties())
+                {
+                    property.SetValue(this.Extender, property.GetValue(panel.Theme.Extender, null), null);
+                }
             }
         }
     }
